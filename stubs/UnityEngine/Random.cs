@@ -1,0 +1,16 @@
+// Stands in for Unity's Random.
+namespace UnityEngine
+{
+    public static class Random
+    {
+        static readonly System.Random random = new System.Random();
+
+        /// <summary>
+        /// The upper bound is exclusive.
+        /// </summary>
+        public static int Range(int min, int max)
+        {
+            return random.Next(min, max);
+        }
+    }
+}
