@@ -11,9 +11,7 @@ public abstract class GameTest
     protected GameTest()
     {
         Host.Reset();
-        PlatformManager.Instance = null;
-        PlatformManager.PackageType = 0;
-        PlatformManager.AdEnable = true;
+        // Awake sets Instance, AdEnable and PackageType anew; these two are set once a process.
         PlatformManager.FirstGame = true;
         PlatformManager.IsReview = true;
     }

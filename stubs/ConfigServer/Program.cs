@@ -14,12 +14,10 @@ while (true)
 {
     HttpListenerContext context = listener.GetContext();
     string path = Path.Combine(args[1], Path.GetFileName(context.Request.Url.AbsolutePath));
-    context.Response.StatusCode = File.Exists(path) ? 200 : 404;
+    bool found = File.Exists(path);
+    context.Response.StatusCode = found ? 200 : 404;
     Console.WriteLine(context.Request.RawUrl + " " + context.Response.StatusCode);
-    if (File.Exists(path))
-    {
-        byte[] body = File.ReadAllBytes(path);
-        context.Response.OutputStream.Write(body, 0, body.Length);
-    }
+    if (found)
+        context.Response.OutputStream.Write(File.ReadAllBytes(path));
     context.Response.Close();
 }
