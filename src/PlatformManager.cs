@@ -157,7 +157,7 @@ public class PlatformManager : MonoBehaviour
 
     IEnumerator LoadPlatformConfig(string url)
     {
-        WWW www = new WWW(url);
+        using WWW www = new WWW(url);
         yield return www;
       
         // A failed request retries every 0.3 seconds with no upper limit; _countTry only controls

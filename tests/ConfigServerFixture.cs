@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -18,21 +20,30 @@ public sealed class ConfigServerFixture : IDisposable
     /// The lines that the server has printed: each request's URL and status.
     /// </summary>
     public readonly List<string> Lines = new List<string>();
+    public readonly int Port;
     readonly Process server;
 
     public ConfigServerFixture()
     {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        this.Port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        ProcessStartInfo start = new ProcessStartInfo("dotnet", new[] { Path.Combine(AppContext.BaseDirectory, "ConfigServer.dll"), port.ToString(), this.Folder });
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", new[] { Path.Combine(AppContext.BaseDirectory, "ConfigServer.dll"), this.Port.ToString(), this.Folder });
         start.RedirectStandardOutput = true;
         this.server = Process.Start(start);
         this.server.OutputDataReceived += (sender, e) => { lock (this.Lines) this.Lines.Add(e.Data); };
         this.server.BeginOutputReadLine();
         SpinWait.SpinUntil(() => this.Count("listening") == 1, 10000);
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + this.Port);
+    }
+
+    /// <summary>
+    /// The open connections to the server.
+    /// </summary>
+    public int Connections()
+    {
+        return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Count(c => c.RemoteEndPoint.Port == this.Port && c.State == TcpState.Established);
     }
 
     public int Count(string text)

@@ -74,11 +74,15 @@ public class ConfigTests : GameTest, IClassFixture<ConfigServerFixture>
     public void FailedRequestIsTriedAgainAfterTheWait()
     {
         File.Delete(Path.Combine(this.server.Folder, "stickman_platform_config.json"));
+        int open = this.server.Connections();
         Load(PlatformType.Vivo);
         double first = RunUntil(() => this.server.Count(" 404") == 1);
         double second = RunUntil(() => this.server.Count(" 404") == 2);
         // The server's line may be seen a frame after the failure is.
         Assert.True(second - first >= 0.3 - Host.Step);
         Assert.True(PlatformManager.IsReview);
+        // Each failed attempt's request is released: only the latest holds a connection.
+        RunUntil(() => this.server.Count(" 404") == 3);
+        Assert.True(this.server.Connections() <= open + 1);
     }
 }

@@ -1,12 +1,14 @@
 // Stands in for Unity's WWW: a real HTTP GET through HttpClient, whose default proxy (http_proxy)
-// is how a run points the config URL at this machine.
+// is how a run points the config URL at this machine. As Unity's does with its request, it holds
+// its client, and the client's connection, until Dispose.
 using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW
+    public class WWW : System.IDisposable
     {
+        readonly HttpClient client = new HttpClient();
         readonly Task request;
         /// <summary>
         /// Null on success, else the message of the failure or of a non-success status.
@@ -24,12 +26,16 @@ namespace UnityEngine
             get { return this.request.IsCompleted; }
         }
 
+        public void Dispose()
+        {
+            this.client.Dispose();
+        }
+
         async Task Get(string url)
         {
             try
             {
-                using (HttpClient client = new HttpClient())
-                using (HttpResponseMessage response = await client.GetAsync(url))
+                using (HttpResponseMessage response = await this.client.GetAsync(url))
                 {
                     if (!response.IsSuccessStatusCode)
                         this.error = (int)response.StatusCode + " " + response.ReasonPhrase;
