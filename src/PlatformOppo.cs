@@ -130,7 +130,7 @@ public class PlatformOppo : PlatformBase
             return;
         // pos 0 and unmapped values use the chest unit; the leading pos field becomes the reward
         // selector in VideoRewardCallback.
-        string VideoReward_Id = VideoReward_Id_1.ToString();
+        string VideoReward_Id = VideoReward_Id_1;
         if (pos == 1)
         {
             VideoReward_Id = VideoReward_Id_2;

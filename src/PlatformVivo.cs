@@ -72,7 +72,7 @@ public class PlatformVivo : PlatformBase
             return;
         // Rewarded video uses Interstitial_Id_1 as its ad id, through the same showInterstitial
         // call with flag 1.
-        string VideoReward_Id = Interstitial_Id_1.ToString();
+        string VideoReward_Id = Interstitial_Id_1;
         int flag_ = 1;
         // Keeps the five-field layout that VideoRewardCallback parses; the id and type passed in
         // come back as fields 3 and 4.
