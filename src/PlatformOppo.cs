@@ -70,7 +70,7 @@ public class PlatformOppo : PlatformBase
     }
 
     /// <summary>
-    /// 移移除插页广告
+    /// 移除插页广告
     /// </summary>
     public override void RemoveInterstitialAd()
     {
